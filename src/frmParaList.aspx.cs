@@ -27,19 +27,17 @@ public partial class MasterForms_frmParaList : System.Web.UI.Page {
     protected void GetParaDetails(int testtypeid) {
         DataSet ds = new DataSet();
         dbobj.dbManager.Open();
-        // Parameter slots are sized here; indexes 6 is skipped and 10 is used, so this count and
-        // the index list must be kept in step with the helper's rules.
-        dbobj.dbManager.CreateParameters(9);
+        dbobj.dbManager.CreateParameters(10);
         dbobj.dbManager.AddParameters(0, "@flag", 6, "Input", 0);
         dbobj.dbManager.AddParameters(1, "@ParaID", 0, "Input", 0);
         dbobj.dbManager.AddParameters(2, "@ParaNm", "temp", "Input", 0);
         dbobj.dbManager.AddParameters(3, "@ParaNomenclature", "temp", "Input", 0);
         dbobj.dbManager.AddParameters(4, "@ParaDescription", "temp", "Input", 0);
         dbobj.dbManager.AddParameters(5, "@TestTypeID", testtypeid, "Input", 0);
-        dbobj.dbManager.AddParameters(7, "@ParaDataType", "", "Input", 0);
-        dbobj.dbManager.AddParameters(8, "@ResultId", "inoutparam", "Output", 150);
-        dbobj.dbManager.AddParameters(9, "@OutParaID", "inoutparam", "Output", 150);
-        dbobj.dbManager.AddParameters(10, "@OutParaTable", "inoutparam", "Output", 150);
+        dbobj.dbManager.AddParameters(6, "@ParaDataType", "", "Input", 0);
+        dbobj.dbManager.AddParameters(7, "@ResultId", "inoutparam", "Output", 150);
+        dbobj.dbManager.AddParameters(8, "@OutParaID", "inoutparam", "Output", 150);
+        dbobj.dbManager.AddParameters(9, "@OutParaTable", "inoutparam", "Output", 150);
         ds = dbobj.dbManager.ExecuteDataSet(CommandType.StoredProcedure, "sp_tbTestParaMaster");
         // With no rows the grid is not bound and keeps whatever it showed before.
         if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0) {
