@@ -2,7 +2,7 @@
 <html>
 <body>
 <form id="form1" runat="server">
-<asp:GridView ID="gdvItem" runat="server" AutoGenerateColumns="false" DataKeyNames="ParaID,TestTypeID" EnableViewState="false">
+<asp:GridView ID="gdvItem" runat="server" AutoGenerateColumns="false" DataKeyNames="ParaID,TestTypeID">
 <Columns>
 <asp:TemplateField><ItemTemplate><asp:CheckBox ID="Chk" runat="server" /></ItemTemplate></asp:TemplateField>
 <asp:BoundField DataField="ParaID" />

@@ -22,7 +22,9 @@ public partial class MasterForms_frmParaList : System.Web.UI.Page {
         // A missing TestType query value converts to 0 rather than throwing, so the page then asks
         // for parameters of test type 0.
         testtypeid = Convert.ToInt32(Request.QueryString["TestType"]);
-        GetParaDetails(testtypeid);
+        if (!IsPostBack) {
+            GetParaDetails(testtypeid);
+        }
     }
     protected void GetParaDetails(int testtypeid) {
         DataSet ds = new DataSet();
