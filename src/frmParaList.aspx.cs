@@ -69,7 +69,7 @@ public partial class MasterForms_frmParaList : System.Web.UI.Page {
                     // Columns follow the seven-column table above: TestTypeID from the second data
                     // key, ParaID from the first, then grid cells 2 to 4; Result and Remark start
                     // empty. A row whose values cannot be read is left out without notice.
-                    dsSelParaList.Rows.Add(this.gdvItem.DataKeys[dgItem.RowIndex].Values[1].ToString(), TestParaId.ToString(), this.gdvItem.Rows[dgItem.RowIndex].Cells[2].Text.ToString(), this.gdvItem.Rows[dgItem.RowIndex].Cells[3].Text.ToString(), this.gdvItem.Rows[dgItem.RowIndex].Cells[4].Text.ToString(),"","");
+                    dsSelParaList.Rows.Add(this.gdvItem.DataKeys[dgItem.RowIndex].Values[1].ToString(), TestParaId.ToString(), dgItem.Cells[2].Text, dgItem.Cells[3].Text, dgItem.Cells[4].Text, "", "");
                 }
                 catch (Exception) {
                 }
